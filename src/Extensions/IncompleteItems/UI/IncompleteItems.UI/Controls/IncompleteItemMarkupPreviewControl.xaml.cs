@@ -1,0 +1,13 @@
+namespace Symenex.IncompleteItems.UI.Controls
+{
+    /// <summary>
+    /// Interaction logic for IncompleteItemMarkupPreviewControl.xaml
+    /// </summary>
+    public partial class IncompleteItemMarkupPreviewControl
+    {
+        public IncompleteItemMarkupPreviewControl()
+        {
+            InitializeComponent();
+        }
+    }
+}
