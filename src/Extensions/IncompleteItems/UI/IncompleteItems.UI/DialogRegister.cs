@@ -13,7 +13,7 @@ namespace Symenex.IncompleteItems.UI
         {
             yield return new KeyValuePair<Type, Type>(
                 typeof(IncompleteItemsSettingsWindowViewModel),
-                typeof(SettingsWindow));
+                typeof(Controls.SettingsWindow));
 
             yield return new KeyValuePair<Type, Type>(
                 typeof(ConfirmSettingsCancelViewModel),
