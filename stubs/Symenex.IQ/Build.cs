@@ -27,7 +27,7 @@ namespace Symenex.IQ.Build
 
         private static string FilePath
         {
-            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Symenex", "IQ", "TermDefinitions.xml"); }
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "Symenex", "IQ", "TermDefinitions.xml"); }
         }
 
         public List<PropertyRow> Property { get; set; } = new List<PropertyRow>();
