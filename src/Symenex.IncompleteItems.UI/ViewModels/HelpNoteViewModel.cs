@@ -41,7 +41,7 @@ namespace Symenex.IncompleteItems.UI.ViewModels
 
 		private void Hide()
 		{
-			_showControl = false;
+			ShowControl = false;
             _termDefinitionStorage.SetProperty(ParameterName, false.ToString());
             _termDefinitionStorage.Save();
 		}
