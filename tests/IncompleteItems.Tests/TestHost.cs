@@ -60,13 +60,12 @@ namespace Symenex.IncompleteItems.UI.Tests
         protected ObservableCollection<GroupWordsIQ> Items { get; }
 
         /// <summary>
-        /// Opens the settings as the host does: the document first, then the dialog; later dialogs are recorded anew.
+        /// Opens the "II" settings through the host; later dialogs are recorded anew.
         /// </summary>
         protected IncompleteItemsSettingsWindowViewModel OpenSettings(out IncompleteItemsSettingsTabViewModel tab)
         {
-            var settings = new IncompleteItemsSettingsWindowViewModel();
-            settings.Document = new Document();
-            settings.ShowDialog();
+            new EagleEyeController(Host).ShowSettings("II");
+            var settings = (IncompleteItemsSettingsWindowViewModel)Host.SettingsWindows["II"];
             Assert.Same(settings, Assert.Single(Dialogs.Shown));
             Dialogs.Shown.Clear();
             tab = (IncompleteItemsSettingsTabViewModel)settings.SelectedTab;
