@@ -14,12 +14,12 @@ namespace Symenex.IncompleteItems.UI.ViewModels
       _api = api;
       _toggleCommand = new EECommand(() => api.SwitchChangesWatching(!IsWatching));
       IsWatching = api.SynchStatus;
-      api.SynchStatusChanged += OnWatchigChanged;
+      api.SynchStatusChanged += OnWatchingChanged;
     }
 
-    private void OnWatchigChanged(bool sinchStatus)
+    private void OnWatchingChanged(bool synchStatus)
     {
-      IsWatching = sinchStatus;
+      IsWatching = synchStatus;
     }
   }
 }
