@@ -101,10 +101,10 @@ namespace Symenex.IncompleteItems.UI.ViewModels
 			       				                                                   	}
 			       				                           )), saveCommand, saveAndCloseCommand, cancelCommand, ChangesNotifier)
 			       	};
-			var ind = (IncompleteItemsSettingsTabViewModel) Tabs.First();
-			var sel = _termDefinitionsDataSet.IncompleteItem.FirstOrDefault(x => x.Selected);
-			if (sel != null)
-				ind.SelectedMarkup = ind.Markups.FirstOrDefault(x => x.Id == sel.ID);
+			var tab = (IncompleteItemsSettingsTabViewModel) Tabs.First();
+			var selectedItem = _termDefinitionsDataSet.IncompleteItem.FirstOrDefault(x => x.Selected);
+			if (selectedItem != null)
+				tab.SelectedMarkup = tab.Markups.FirstOrDefault(x => x.Id == selectedItem.ID);
 		
 
 				SelectedTab = Tabs.First();
@@ -112,8 +112,7 @@ namespace Symenex.IncompleteItems.UI.ViewModels
 
 			foreach (var tabViewModel in Tabs)
 			{
-				var tvm = tabViewModel;
-				tvm.PropertyChanged += (sender, e) =>
+				tabViewModel.PropertyChanged += (sender, e) =>
 				                       	{
 				                       		if (e.PropertyName == ChangesNotifier)
 				                       		{
@@ -127,23 +126,23 @@ namespace Symenex.IncompleteItems.UI.ViewModels
 		{
 			_termDefinitionsDataSet.IncompleteItem.Clear();
 			var tab = (IncompleteItemsSettingsTabViewModel) Tabs.First();
-			foreach (var id in tab.Markups)
+			foreach (var markup in tab.Markups)
 			{
-				var incompleteItemRow = _termDefinitionsDataSet.IncompleteItem.AddIncompleteItemRow(id.Id, id.MarkupName, id.SampleText,
-				                                                                    id.IncompleteFormattingBold,
-				                                                                    id.IncompleteFormattingItalic,
-				                                                                    id.IncompleteFormattingUnderlined,
+				var incompleteItemRow = _termDefinitionsDataSet.IncompleteItem.AddIncompleteItemRow(markup.Id, markup.MarkupName, markup.SampleText,
+				                                                                    markup.IncompleteFormattingBold,
+				                                                                    markup.IncompleteFormattingItalic,
+				                                                                    markup.IncompleteFormattingUnderlined,
 				                                                                    Enum.GetName(
 				                                                                    	typeof (WordColors),
-				                                                                    	id.IncompleteFormattingForeColor),
+				                                                                    	markup.IncompleteFormattingForeColor),
 				                                                                    Enum.GetName(
 				                                                                    	typeof (WordColors),
-				                                                                    	id.IncompleteFormattingHighlightColor),
-				                                                                    id.IncompleteFormattingHidden,
-				                                                                    id.IncompleteEnclosingBrackets,
-				                                                                    id.IncompleteEnclosingQuotes, false,
+				                                                                    	markup.IncompleteFormattingHighlightColor),
+				                                                                    markup.IncompleteFormattingHidden,
+				                                                                    markup.IncompleteEnclosingBrackets,
+				                                                                    markup.IncompleteEnclosingQuotes, false,
 				                                                                    string.Empty);
-				incompleteItemRow.Selected = id == tab.SelectedMarkup;
+				incompleteItemRow.Selected = markup == tab.SelectedMarkup;
 			}
 			_termDefinitionsDataSet.Save();
 			ShowSuccessDialog();
