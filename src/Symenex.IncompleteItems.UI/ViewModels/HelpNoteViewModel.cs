@@ -16,7 +16,7 @@ namespace Symenex.IncompleteItems.UI.ViewModels
 		private readonly TermDefinitionStorage _termDefinitionStorage;
 		#endregion
 
-		#region Construtor
+		#region Constructor
 
 		public HelpNoteViewModel()
 		{

@@ -14,7 +14,7 @@ namespace Symenex.IncompleteItems.UI.ViewModels
 {
 	public class IncompleteItemsSettingsWindowViewModel : WindowViewModel, ISettingsWindow
 	{
-		private const string ChangesNotifier = "IncompeteItemsConfChanged";
+		private const string ChangesNotifier = "IncompleteItemsConfChanged";
 
 		#region Properties
 
