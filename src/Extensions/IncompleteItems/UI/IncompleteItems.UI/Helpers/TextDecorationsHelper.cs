@@ -25,10 +25,10 @@ namespace Symenex.IncompleteItems.UI.Helpers
                 typeof(TextDecorationsHelper),
                 new PropertyMetadata(false, HiddenPropertyChangedCallback));
 
-            Pen underlinePen = new Pen(new SolidColorBrush(Color.FromRgb(165, 42, 42)), 1.4);
+            Pen underlinePen = new Pen(new SolidColorBrush(Colors.Brown), 1.4);
             UnderlineDecoration = new TextDecoration(TextDecorationLocation.Underline, underlinePen, 0, TextDecorationUnit.FontRecommended, TextDecorationUnit.FontRecommended);
 
-            Pen hiddenPen = new Pen(new SolidColorBrush(Color.FromRgb(0, 0, 0)), 1.4) { DashStyle = new DashStyle(new[] { 0.0, 2 }, 0.5), DashCap = PenLineCap.Round };
+            Pen hiddenPen = new Pen(new SolidColorBrush(Colors.Black), 1.4) { DashStyle = new DashStyle(new[] { 0.0, 2 }, 0.5), DashCap = PenLineCap.Round };
             HiddenDecoration = new TextDecoration(TextDecorationLocation.Underline, hiddenPen, 1.1, TextDecorationUnit.FontRecommended, TextDecorationUnit.FontRecommended);
         }
 
